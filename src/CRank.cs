@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds the rank menu object.
+/// </summary>
+[System.Serializable]
+public class CRank
+{
+	public GameObject menu;
+}
