@@ -6,6 +6,12 @@ public class LanguageText
 	public string chineseText;
 	public string englishText;
 }
+
+public enum GameLanguageType
+{
+	Chinese,
+	English
+}
 		
 
 /// <summary>
@@ -29,7 +35,7 @@ public class AutoAdaptLanguage : MonoBehaviour
 	
 	void SetLanguage()
 	{
-		if(MGameController.Language == LanguageType.chinese)
+		if(MGameController.Language == GameLanguageType.Chinese)
 			_textLabel.text = languageText.chineseText;
 		else
 			_textLabel.text = languageText.englishText;

@@ -39,7 +39,7 @@ public class CConfirm
 	// 更改商品的名称
 	private void UpdateGoodsName(GameLanguageType langType)
 	{
-		if(langType == GameLanguageType.chinese)
+		if(langType == GameLanguageType.Chinese)
 		{
 			goodsName.text = goodsButton.goods.itemName.chineseText;
 		}

@@ -1,5 +1,19 @@
 using UnityEngine;
 
+public enum GameAudioType
+{
+	ColCoin,
+	ColObstacle,
+	AniRight,
+	PassWall
+}
+
+public enum GameMusicType
+{
+	Start,
+	Run
+}
+
 /// <summary>
 /// 游戏音频
 /// </summary>

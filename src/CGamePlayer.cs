@@ -3,6 +3,49 @@ using System.Collections;
 using System;
 
 /// <summary>
+/// The four poses; their values index the pose arrays and stay apart from PlayerBaseAniType's.
+/// </summary>
+public enum PlayerPoseAniType
+{
+	None = -1,
+	Up = 0,
+	Middle = 1,
+	Down = 2,
+	Side = 3
+}
+
+public enum PlayerBaseAniType
+{
+	Run = 4,
+	Die = 5,
+	Provoke = 6,
+	Win = 7
+}
+
+/// <summary>
+/// Left and Right share their values with PlayerMoveType, which DoMove casts to this enum.
+/// </summary>
+public enum PlayerOtherAniType
+{
+	Left,
+	Right,
+	Collide
+}
+
+public enum PlayerMoveType
+{
+	Left,
+	Right
+}
+
+public enum PlayerPositionType
+{
+	Left,
+	Center,
+	Right
+}
+
+/// <summary>
 /// Lane, pose and movement logic for one runner. SetCharacterController and SetAnimator must be
 /// called before Run or any animation call.
 /// </summary>

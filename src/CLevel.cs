@@ -2,6 +2,13 @@ using UnityEngine;
 using System.Collections;
 using System;
 
+public enum LevelDegreeType
+{
+	Easy,
+	Normal,
+	Difficulty
+}
+
 [System.Serializable]
 public class CLevel 
 {

@@ -1,5 +1,11 @@
 using UnityEngine;
 
+public enum AchiButtonType
+{
+	GetCoin,
+	GetGem
+}
+
 public class MAchiItemButton : MonoBehaviour
 {
 	public MAchiItem achiItem;

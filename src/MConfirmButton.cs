@@ -1,5 +1,11 @@
 using UnityEngine;
 
+public enum ConfirmButtonType
+{
+	CloseMenu,
+	ConfirmBuy
+}
+
 public class MConfirmButton : MonoBehaviour
 {
 	public ConfirmButtonType ButtonType;

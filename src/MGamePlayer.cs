@@ -29,7 +29,7 @@ public class MGamePlayer : MPlayer
 			return;
 		}
 
-		if(MGameController.instance.DegreeType == GameDegreeType.easy)
+		if(MGameController.instance.DegreeType == LevelDegreeType.Easy)
 		{
 			EasyController();
 		}

@@ -1,5 +1,13 @@
 using UnityEngine;
 
+public enum GameInputType
+{
+	none,
+	moveLeft,
+	moveRight,
+	changePose
+}
+
 /// <summary>
 /// Turns a press and release into a lane move or a pose change. OnClick and OnPress are NGUI event
 /// callbacks on this object.

@@ -119,7 +119,7 @@ public class MPlayerGoodsItem : MGoodsButton {
 			MUiController.instance.SetSelectPlayerButtonShow(false);
 			
 			// Any language other than Chinese falls back to the English text.
-			string __text = MGameController.Language == Language.Chinese ? unlockText.chineseText : unlockText.englishText;
+			string __text = MGameController.Language == GameLanguageType.Chinese ? unlockText.chineseText : unlockText.englishText;
 			MUiController.instance.SetUnlockPlayerInfo(__text);
 		}
 		else if (!MDataSave.instance.CheckCurPlayerBuy(playerIndex))

@@ -1,5 +1,10 @@
 using UnityEngine;
 
+public enum RankButtonType
+{
+	CloseMenu
+}
+
 public class MRankButton : MonoBehaviour
 {
 	public RankButtonType ButtonType;

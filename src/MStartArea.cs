@@ -26,7 +26,7 @@ public class MStartArea : MonoBehaviour
 	void GamePlayerEnter()
 	{
 		// 设置当前游戏阶段为开始比赛
-		MGameController.progress = GAME_PROGRESS.START_GAME;
+		MGameController.progress = CGameProgress.REAL_RUN;
 		
 		gameObject.SetActive(false);
 	}
@@ -35,7 +35,7 @@ public class MStartArea : MonoBehaviour
 	void GameTargerEnter()
 	{
 		// 设置当前游戏阶段为初始化目标
-		MGameController.progress = GAME_PROGRESS.INIT_TARGET;
+		MGameController.progress = CGameProgress.PLAYER_RUN;
 		
 		gameObject.SetActive(false);
 	}
