@@ -359,7 +359,7 @@ public static class Scene
 		ui.startUI.startBg = Sprite("StartBg", root, "start_bg", false).gameObject;
 		Transform start = Obj("StartMenu", root, false).transform;
 		ui.startUI.startMenu = start.gameObject;
-		Label("Title", start).gameObject.AddComponent<AutoAdaptLanguage>().languageText = Text("Strike a pose", "摆个姿势");
+		Label("Title", start, "Strike a pose").gameObject.AddComponent<AutoAdaptLanguage>().languageText = Text("Strike a pose", "摆个姿势");
 		Transform menus = Obj("MenuButtons", start).transform;
 		ui.startUI.menusButton = menus.gameObject;
 		Button<MStartButton>(menus, "ShowLevel", "Play", "开始");
@@ -470,10 +470,10 @@ public static class Scene
 		ui.confirm.goodsName = Label("GoodsName", confirm);
 		Button<MConfirmButton>(confirm, "ConfirmBuy", "Buy", "购买");
 		Button<MConfirmButton>(confirm, "CloseMenu", "Back", "返回");
-		ui.confirm.successTip = Label("BuySuccess", root, "", false).gameObject;
+		ui.confirm.successTip = Label("BuySuccess", root, "Bought!", false).gameObject;
 		ui.confirm.successTip.AddComponent<AutoAdaptLanguage>().languageText = Text("Bought!", "购买成功");
 		ui.confirm.successTip.AddComponent<MConfirmTip>();
-		ui.confirm.failureTip = Label("BuyFailure", root, "", false).gameObject;
+		ui.confirm.failureTip = Label("BuyFailure", root, "Not enough money", false).gameObject;
 		ui.confirm.failureTip.AddComponent<AutoAdaptLanguage>().languageText = Text("Not enough money", "钱不够");
 		ui.confirm.failureTip.AddComponent<MConfirmTip>();
 	}

@@ -121,7 +121,7 @@ public static class Shell
 			UILabel label = go.GetComponent<UILabel>();
 			UISprite sprite = go.GetComponent<UISprite>();
 			bool click = Clickable(go);
-			if (!click && (label == null || label.text == "") && sprite == null)
+			if (!click && (label == null || label.text == "") && sprite == null && go.GetComponent<UI2DSprite>() == null)
 			{
 				continue;
 			}
@@ -132,7 +132,8 @@ public static class Shell
 			}
 			if (sprite != null && sprite.spriteName != "" && sprite.spriteName != "button")
 			{
-				text.Append(" <" + sprite.spriteName + (sprite.fillAmount < 1f ? " " + sprite.fillAmount.ToString("P0", CultureInfo.InvariantCulture) : "") + ">");
+				text.Append(" <" + sprite.spriteName + (sprite.fillAmount < 1f ? " " + sprite.fillAmount.ToString("P0", CultureInfo.InvariantCulture) : "")
+					+ (sprite.color != Color.white ? " gray" : "") + ">");
 			}
 			text.AppendLine();
 		}

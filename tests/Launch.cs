@@ -51,3 +51,58 @@ public static class Launch
 		return Shell.Find(name).GetComponent<UILabel>().text;
 	}
 }
+
+/// <summary>
+/// Drives a run as a player would: reads the pose wall ahead and taps to its pose or past it.
+/// </summary>
+public static class Runner
+{
+	public static MGameController Game
+	{
+		get { return MGameController.instance; }
+	}
+
+	/// <summary>
+	/// From the start screen into a run against the chosen chaser; the pose lesson counts as
+	/// seen unless asked for.
+	/// </summary>
+	public static void Play(bool lessonSeen = true, string chaser = "SelectPlayer0")
+	{
+		MDataSave.instance.AniTeach = lessonSeen;
+		UnityEngine.Random.seed = 7;
+		Launch.Do("click ShowLevel", "click ShowNorPlayMenu", "click " + chaser, "click Play");
+	}
+
+	public static MAniWall PoseWallAhead()
+	{
+		RaycastHit hit;
+		Transform player = Game.CurPlayer;
+		if (player != null && Physics.Raycast(player.position + Vector3.up * 0.5f, player.forward, out hit, 40f, 1 << CGameLayer.WALL_LAYER))
+		{
+			return hit.collider.GetComponent<MAniWall>();
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// Runs until a broken wall lies ahead of the player, strikes its pose (or another one),
+	/// and runs until the player has met it.
+	/// </summary>
+	public static void MeetWall(bool rightPose)
+	{
+		for (int i = 0; i < 3000 && (MGameController.progress < 70 || PoseWallAhead() == null); i++)
+		{
+			Host.Step();
+		}
+		MAniWall wall = PoseWallAhead();
+		while ((Game.GamePlayer.PoseType == wall.PoseType) != rightPose)
+		{
+			Launch.Do("tap");
+		}
+		for (int i = 0; i < 500 && PoseWallAhead() == wall; i++)
+		{
+			Host.Step();
+		}
+		Assert.True(PoseWallAhead() != wall, "the player did not reach the wall");
+	}
+}
