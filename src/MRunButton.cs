@@ -58,6 +58,7 @@ public class MRunButton : MonoBehaviour {
 		MGameController.instance.DealCurLevel ();
 		MUiController.instance.SetStartMenuShow (true);
 		MUiController.instance.SetStartBgShow (true);
+		MUiController.instance.SetStartMenuButtonShow (true);
 		MGameController.instance.ShowPlayerInStart ();
 		MGameController.instance.StartShow ();
 		MUiController.instance.SetMidBlackShow(false);

@@ -99,10 +99,10 @@ public static class Runner
 		{
 			Launch.Do("tap");
 		}
-		for (int i = 0; i < 500 && PoseWallAhead() == wall; i++)
+		for (int i = 0; i < 500 && ReferenceEquals(PoseWallAhead(), wall); i++)
 		{
 			Host.Step();
 		}
-		Assert.True(PoseWallAhead() != wall, "the player did not reach the wall");
+		Assert.True(!ReferenceEquals(PoseWallAhead(), wall), "the player did not reach the wall\n" + Shell.Show());
 	}
 }
