@@ -489,6 +489,7 @@ public static class Scene
 		{
 			Transform go = Obj("Achievement" + i, menu).transform;
 			MAchiItem item = go.gameObject.AddComponent<MAchiItem>();
+			ui.achi.items[i] = item;
 			item.achiIndex = i;
 			item.dataLabel = Label("Progress" + i, go);
 			item.process = Sprite("Fill" + i, go, "fill");

@@ -41,6 +41,12 @@ public class RunJobTests
 		Assert.Equal(0, Game.ContinuePass);
 		Assert.True(Game.CurDistance > 10f - 0.4f);
 		Assert.NotEmpty(Game.curLevel.GetComponentsInChildren<MColWall>());
+
+		Launch.Do("swipe right");
+		Assert.Equal(PlayerPositionType.Right, Game.GamePlayer.PosType);
+		Runner.MeetWall(true);
+		Assert.Equal(0, Game.CurLife);
+		Assert.Equal(20, MGameController.progress);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -61,14 +67,23 @@ public class RunJobTests
 	}
 
 	[Fact]
-	public void Job09ChaserTakesTheNextPathAndCameraFollows()
+	public void Job09ClothesGuideMultiplierTurnsAndCamera()
 	{
 		Launch.Start();
-		Runner.Play();
-		for (int i = 0; i < 6 && (Game.CurTarget == null || Game.CurTarget.position.x < 1f); i++)
+		MDataSave.instance.UnlockCurPlayer(1);
+		Runner.Play(true, "SelectPlayer1");
+		Runner.MeetWall(true);
+		Host.Run(1f);
+		Assert.DoesNotContain(Game.CurTarget.GetComponentsInChildren<Transform>(), t => t.name == "Hat");
+		Assert.Equal(1, Launch.On("Smiles").transform.childCount);
+		Assert.True(Game.CurCoin >= 5);
+		Material guide = Game.GamePlayer.nevigationParent.GetChild(0).GetComponent<Renderer>().material;
+		Assert.Equal(Game.GamePlayer.PoseType == Game.GameTarget.PoseType ? "right" : "wrong", guide.name);
+		for (int i = 0; i < 6 && Game.CurTarget.position.x < 1f; i++)
 		{
 			Runner.MeetWall(true);
 		}
+		Assert.NotNull(Launch.On("MulEffect2 (Clone)"));
 		Assert.True(Game.CurTarget.position.x > 1f, "the chaser did not turn onto the next path");
 		Assert.True(Game.CurTarget.forward.x > 0.9f);
 		Transform camera = Launch.On("MainCamera").transform;
