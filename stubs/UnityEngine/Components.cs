@@ -70,7 +70,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 	}
 
 	public static class Physics
@@ -101,7 +100,6 @@ namespace UnityEngine
 				{
 					hitInfo.collider = c;
 					hitInfo.distance = d;
-					hitInfo.point = origin + dir * d;
 				}
 			}
 			return hitInfo.collider != null;
@@ -202,19 +200,17 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Remembers its volume, its clip and how often it was told to play.
+	/// Remembers its volume, its clip and whether it was told to play.
 	/// </summary>
 	public class AudioSource : Behaviour
 	{
 		public float volume = 1f;
 		public AudioClip clip;
 		public bool isPlaying;
-		public int playCount;
 
 		public void Play()
 		{
 			isPlaying = true;
-			playCount++;
 		}
 	}
 }

@@ -343,10 +343,5 @@ namespace UnityEngine
 		{
 			return Host.StartCoroutine(this, routine);
 		}
-
-		public void StopAllCoroutines()
-		{
-			Host.StopCoroutines(this);
-		}
 	}
 }

@@ -9,8 +9,6 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static float frameDelta;
-
 		public static float timeScale = 1f;
 		public static float deltaTime;
 		public static float fixedDeltaTime = 0.02f;
