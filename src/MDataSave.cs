@@ -339,12 +339,12 @@ public class MDataSave : MonoBehaviour
 	/// <summary>
 	/// Adds MIN_NUM, then writes base-6 digits least significant first. Example: 5 becomes 10005,
 	/// which is 1,1,4,1,5,3 in base 6 and is written reversed as "WXASAA". data must be at least
-	/// -MIN_NUM, or the digit index goes negative and throws. The math runs in float, which holds
-	/// exact integers only up to 16,777,216.
+	/// -MIN_NUM, or the digit index goes negative and throws. The math runs in double, so values up
+	/// to the caps come back exactly.
 	/// </summary>
 	private string LockIntToString(int data)
 	{
-		float num = (float)(this.MIN_NUM + data);
+		double num = (double)(this.MIN_NUM + data);
 		string text = string.Empty;
 		int num2 = (int)(num / (float)this.LOCK_CHAR_LENGTH);
 		while (num2 != 0)
@@ -363,7 +363,7 @@ public class MDataSave : MonoBehaviour
 	private int UnlockStringToInt(string data)
 	{
 		char[] array = data.ToCharArray();
-		float num = 0f;
+		double num = 0.0;
 		for (int i = 0; i < array.Length; i++)
 		{
 			for (int j = 0; j < this.LOCK_CHAR_LENGTH; j++)
