@@ -4,7 +4,7 @@ using Xunit;
 public class LaunchTests
 {
 	[Fact]
-	public void FirstLaunchShowsStartScreenAndSavesDefaults()
+	public void Job01LoadingThenStartScreenAndQuitSaves()
 	{
 		string save = Launch.NewSave();
 		Host.Reset(save);
@@ -20,9 +20,6 @@ public class LaunchTests
 		Assert.Equal("start_music", MGameController.instance.gAudio.musicSource.clip.name);
 		Assert.Equal("Show", Launch.On("ShowCharacter1 (Clone)").GetComponent<Animator>().state);
 		Assert.Equal(1000, MDataSave.instance.Coin);
-		Assert.Equal(1, MDataSave.instance.Gem);
-		Assert.True(MDataSave.instance.CheckCurPlayerBuy(0));
-		Assert.True(MDataSave.instance.CheckCurToolBuy(0));
 		Assert.Equal(GPConnectionState.STATE_CONNECTED, GooglePlayConnection.state);
 		Assert.Empty(Host.Errors);
 

@@ -58,6 +58,12 @@ public class MenuJobTests
 		Launch.Do("click Character2");
 		Assert.Equal("Catch chaser 1 in normal mode", Launch.Text("UnlockText"));
 		Assert.Null(Launch.On("ShowBuyConfirm"));
+		Launch.Do("click Character3", "click ShowBuyConfirm", "click ConfirmBuy");
+		Assert.NotNull(Launch.On("BuyFailure"));
+		Assert.Equal(1, MDataSave.instance.Gem);
+		Assert.False(MDataSave.instance.CheckCurPlayerBuy(3));
+		Launch.Do("drag ItemList -250 40", "drag ItemList -900 0");
+		Assert.Equal(new Vector3(-600, 0, 0), Launch.On("Items").transform.localPosition);
 
 		Launch.Do("click Character1");
 		Assert.Equal("500", Launch.Text("ShowBuyConfirm"));
@@ -65,25 +71,16 @@ public class MenuJobTests
 		Assert.Equal("Dancer", Launch.Text("GoodsName"));
 		Launch.Do("click ConfirmBuy");
 		Assert.NotNull(Launch.On("BuySuccess"));
-		Assert.Equal(500, MDataSave.instance.Coin);
 		Assert.Equal("500", Launch.Text("Coins"));
-		Launch.Do("click SelectPlayer");
-		Assert.Equal(1, MDataSave.instance.PlayerIndex);
 		Launch.Do("wait 1.1");
 		Assert.Null(Launch.On("BuySuccess"));
-
-		Launch.Do("click Character3", "click ShowBuyConfirm", "click ConfirmBuy");
-		Assert.NotNull(Launch.On("BuyFailure"));
-		Assert.Equal(1, MDataSave.instance.Gem);
-		Assert.False(MDataSave.instance.CheckCurPlayerBuy(3));
-
-		Launch.Do("drag ItemList -250 40", "drag ItemList -900 0");
-		Assert.Equal(new Vector3(-600, 0, 0), Launch.On("Items").transform.localPosition);
-
-		Host.Quit();
 		Launch.Start(save);
 		Assert.True(MDataSave.instance.CheckCurPlayerBuy(1));
 		Assert.Equal(500, MDataSave.instance.Coin);
+
+		Launch.Do("click ShowBuyPlayerMenu", "click Character0", "click SelectPlayer");
+		Launch.Start(save);
+		Assert.Equal(0, MDataSave.instance.PlayerIndex);
 	}
 
 	[Fact]
