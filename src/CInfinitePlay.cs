@@ -1,31 +1,20 @@
 using UnityEngine;
 
 /// <summary>
-/// Serializable holder for the infinite-mode play menu: the chosen chaser's icon and name, the
-/// select error (chaser not caught yet) and the play error (no chaser chosen).
+/// Serializable holder for the infinite-mode play menu: the normal menu's parts, plus the play
+/// error (no chaser chosen); its select error means the chaser was not caught yet.
 /// </summary>
 [System.Serializable]
-public class CInfinitePlay : object {
+public class CInfinitePlay : CNorPlay {
 	
-	public GameObject menu;
-	public UISprite playerIcon;
-	public UILabel playerName;
-	public GameObject selectError;
 	public GameObject playError;
-	
-	public void SetMenuShow(bool show)
-	{
-		menu.SetActive(show);
-	}
 	
 	/// <summary>
 	/// A valid choice also hides earlier errors.
 	/// </summary>
-	public void UpdateUIShow(string iconName , string name)
+	public override void UpdateUIShow(string iconName , string name)
 	{
-		playerIcon.spriteName = iconName;
-		playerName.text = name;
-		selectError.SetActive(false);
+		base.UpdateUIShow(iconName, name);
 		playError.SetActive(false);
 	}
 	

@@ -20,7 +20,7 @@ public class CNorPlay : object {
 	/// <summary>
 	/// A valid choice also hides an earlier select error.
 	/// </summary>
-	public void UpdateUIShow(string iconName , string name)
+	public virtual void UpdateUIShow(string iconName , string name)
 	{
 		playerIcon.spriteName = iconName;
 		playerName.text = name;

@@ -103,7 +103,7 @@ public class MenuJobTests
 
 		Runner.Play();
 		Host.Run(2f);
-		Assert.Equal(1, MGameController.instance.GamePlayer.nevigationParent.GetComponentsInChildren<MNevigationUFO>().Length);
+		Assert.Single(MGameController.instance.GamePlayer.nevigationParent.GetComponentsInChildren<MNevigationUFO>());
 	}
 
 	[Fact]
