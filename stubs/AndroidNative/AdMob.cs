@@ -14,10 +14,25 @@ public class AndroidAdMobController : SA_Singleton<AndroidAdMobController>
 {
 	private string interstitialUnitId;
 
-	public void Init(string bannerId) => Debug.Log("Ads: init, banner unit " + bannerId);
-	public void SetGender(GoogleGenger gender) => Debug.Log("Ads: gender " + gender);
-	public void LoadInterstitialAd() => Debug.Log("Ads: load interstitial " + interstitialUnitId);
-	public void ShowInterstitialAd() => Debug.Log("Ads: show interstitial " + interstitialUnitId);
+	public void Init(string bannerId)
+	{
+		Debug.Log("Ads: init, banner unit " + bannerId);
+	}
+
+	public void SetGender(GoogleGenger gender)
+	{
+		Debug.Log("Ads: gender " + gender);
+	}
+
+	public void LoadInterstitialAd()
+	{
+		Debug.Log("Ads: load interstitial " + interstitialUnitId);
+	}
+
+	public void ShowInterstitialAd()
+	{
+		Debug.Log("Ads: show interstitial " + interstitialUnitId);
+	}
 
 	public void SetInterstisialsUnitID(string id)
 	{

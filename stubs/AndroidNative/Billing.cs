@@ -20,7 +20,6 @@ public class GooglePurchaseTemplate
 /// <summary>A product's store details.</summary>
 public class GoogleProductTemplate
 {
-	public string SKU;
 	public string price;
 }
 
@@ -38,18 +37,26 @@ public class BillingResult
 		this.purchase = purchase;
 	}
 
-	public bool isSuccess => response == 0;
-	public bool isFailure => !isSuccess;
+	public bool isSuccess
+	{
+		get { return response == 0; }
+	}
+
+	public bool isFailure
+	{
+		get { return !isSuccess; }
+	}
 }
 
-/// <summary>Products and owned purchases known to the store.</summary>
+/// <summary>Owned purchases; no product details ever load here.</summary>
 public class AndroidInventory
 {
 	public readonly List<GooglePurchaseTemplate> purchases = new List<GooglePurchaseTemplate>();
-	public readonly List<GoogleProductTemplate> products = new List<GoogleProductTemplate>();
 
-	/// <summary>The product with this id, or null.</summary>
-	public GoogleProductTemplate GetProductDetails(string productId) => products.Find(p => p.SKU == productId);
+	public GoogleProductTemplate GetProductDetails(string productId)
+	{
+		return null;
+	}
 }
 
 /// <summary>Billing manager; no billing service exists here, so it never connects.</summary>
@@ -63,8 +70,15 @@ public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseMana
 	public readonly AndroidInventory inventory = new AndroidInventory();
 
 	/// <summary>Always false: billing cannot be reached and the inventory never loads.</summary>
-	public bool IsConnectd => false;
-	public bool IsInventoryLoaded => false;
+	public bool IsConnectd
+	{
+		get { return false; }
+	}
+
+	public bool IsInventoryLoaded
+	{
+		get { return false; }
+	}
 
 	/// <summary>Finishes set-up at once with a failed result.</summary>
 	public void loadStore()
@@ -101,5 +115,8 @@ public class IOSStoreKitResponse
 {
 	public string productIdentifier;
 	public bool isSuccess;
-	public bool isFailure => !isSuccess;
+	public bool isFailure
+	{
+		get { return !isSuccess; }
+	}
 }

@@ -23,15 +23,26 @@ public class EventDispatcher : MonoBehaviour
 	private readonly Dictionary<string, List<Delegate>> listeners = new Dictionary<string, List<Delegate>>();
 
 	/// <summary>Adds a listener that receives the event, or one that takes no arguments.</summary>
-	public void addEventListener(string eventName, Action<CEvent> listener) => Listeners(eventName).Add(listener);
-	public void addEventListener(string eventName, Action listener) => Listeners(eventName).Add(listener);
+	public void addEventListener(string eventName, Action<CEvent> listener)
+	{
+		Listeners(eventName).Add(listener);
+	}
+
+	public void addEventListener(string eventName, Action listener)
+	{
+		Listeners(eventName).Add(listener);
+	}
 
 	/// <summary>Removes one registration of the listener.</summary>
-	public void removeEventListener(string eventName, Action<CEvent> listener) => Listeners(eventName).Remove(listener);
-	public void removeEventListener(string eventName, Action listener) => Listeners(eventName).Remove(listener);
+	public void removeEventListener(string eventName, Action<CEvent> listener)
+	{
+		Listeners(eventName).Remove(listener);
+	}
 
-	/// <summary>Sends the event with no data.</summary>
-	public void dispatch(string eventName) => dispatch(eventName, null);
+	public void removeEventListener(string eventName, Action listener)
+	{
+		Listeners(eventName).Remove(listener);
+	}
 
 	/// <summary>Sends the event to every listener registered when the dispatch began.</summary>
 	public void dispatch(string eventName, object data)

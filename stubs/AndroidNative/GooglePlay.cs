@@ -23,14 +23,17 @@ public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 	private GPConnectionState _state = GPConnectionState.STATE_DISCONNECTED;
 
 	/// <summary>The current instance's state; a fresh instance starts disconnected.</summary>
-	public static GPConnectionState state => instance._state;
+	public static GPConnectionState state
+	{
+		get { return instance._state; }
+	}
 
 	/// <summary>Signs in the local player and sends PLAYER_CONNECTED.</summary>
 	public void connect()
 	{
 		_state = GPConnectionState.STATE_CONNECTED;
 		Debug.Log("Sign-in: local player signed in");
-		dispatch(GooglePlayConnectionEvents.PLAYER_CONNECTED);
+		dispatch(GooglePlayConnectionEvents.PLAYER_CONNECTED, null);
 	}
 }
 
@@ -58,8 +61,15 @@ public class GooglePlayManager : SA_Singleton<GooglePlayManager>
 	}
 
 	/// <summary>Print the boards (the second in place of the leaderboard screen).</summary>
-	public void loadLeaderBoards() => LogBoards("loaded");
-	public void showLeaderBoardsUI() => LogBoards("shown");
+	public void loadLeaderBoards()
+	{
+		LogBoards("loaded");
+	}
+
+	public void showLeaderBoardsUI()
+	{
+		LogBoards("shown");
+	}
 
 	private void LogBoards(string title)
 	{
