@@ -8,14 +8,9 @@ using UnityEngine;
 public class iTweenPath : MonoBehaviour
 {
 	/// <summary>
-	/// Every enabled path, keyed by its object's name; tests may Clear() it.
+	/// Every enabled path, keyed by its object's name; Host.Reset clears it.
 	/// </summary>
 	public static Dictionary<string, iTweenPath> paths = new Dictionary<string, iTweenPath>();
-
-	/// <summary>
-	/// Optional label; the registry uses the object's name.
-	/// </summary>
-	public string pathName = "";
 
 	/// <summary>
 	/// The path's nodes in world space, in travel order.
