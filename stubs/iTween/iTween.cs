@@ -13,12 +13,7 @@ public class iTween : MonoBehaviour
 	/// </summary>
 	public enum EaseType
 	{
-		linear,
-		easeInQuad,
-		easeOutQuad,
-		easeInOutQuad,
-		easeInOutSine,
-		spring,
+		linear
 	}
 
 	Vector3[] path = new Vector3[0];
@@ -36,10 +31,6 @@ public class iTween : MonoBehaviour
 	/// </summary>
 	public static Hashtable Hash(params object[] args)
 	{
-		if (args.Length % 2 != 0)
-		{
-			throw new ArgumentException("iTween.Hash needs an even number of arguments (key, value pairs).");
-		}
 		Hashtable table = new Hashtable(StringComparer.OrdinalIgnoreCase);
 		for (int i = 0; i < args.Length; i += 2)
 		{
