@@ -110,12 +110,14 @@ public class MenuJobTests
 	public void Job05PacksAnswerUnpaidUnlessBillingPays()
 	{
 		string save = Launch.Start();
+		BillingResult answer = null;
+		AndroidInAppPurchaseManager.instance.addEventListener(AndroidInAppPurchaseEvents.ON_PRODUCT_PURCHASED, e => answer = (BillingResult)e.data);
 		Launch.Do("click ShowBuyPlayerMenu", "click ToCoinMenu", "click coin_1000");
-		Assert.Null(Launch.On("FrontBlack"));
-		MUiController.instance.SetFrontBlackShow(true);
-		AndroidInAppPurchaseManager.instance.purchase("coin_1000");
+		Assert.True(answer.isFailure);
+		Assert.Equal("coin_1000", answer.purchase.SKU);
 		Assert.Null(Launch.On("FrontBlack"));
 		Assert.Equal(1000, MDataSave.instance.Coin);
+		Assert.Equal(1, MDataSave.instance.Gem);
 
 		AndroidInAppPurchaseManager.instance.dispatch(AndroidInAppPurchaseEvents.ON_PRODUCT_PURCHASED,
 			new BillingResult(0, "OK", new GooglePurchaseTemplate { SKU = "gem_50" }));

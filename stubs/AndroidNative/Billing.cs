@@ -1,5 +1,6 @@
-// Stand-in for the Android plug-in's billing manager: billing cannot be reached here, so set-up fails
-// and every purchase answers unpaid.
+// Stand-in for the Android plug-in's billing manager: set-up reaches the billing service, but no product
+// catalogue exists and nothing can be paid here, so every purchase answers unpaid (only a test's own
+// dispatch can pay).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -59,47 +60,52 @@ public class AndroidInventory
 	}
 }
 
-/// <summary>Billing manager; no billing service exists here, so it never connects.</summary>
+/// <summary>Billing manager; connects at set-up, loads no products and is never paid.</summary>
 public class AndroidInAppPurchaseManager : SA_Singleton<AndroidInAppPurchaseManager>
 {
-	/// <summary>Response code sent for every request: the billing service is unavailable.</summary>
-	public const int BILLING_UNAVAILABLE = 3;
+	/// <summary>Response code of the product request: no product catalogue exists here.</summary>
+	public const int ITEM_UNAVAILABLE = 4;
 
-	private const string UNAVAILABLE_MESSAGE = "Billing service unavailable";
+	/// <summary>Response code of every purchase: nothing can be paid here.</summary>
+	public const int NOT_PAID = 6;
 
 	public readonly AndroidInventory inventory = new AndroidInventory();
 
-	/// <summary>Always false: billing cannot be reached and the inventory never loads.</summary>
+	private bool connected;
+
+	/// <summary>True once set-up has finished.</summary>
 	public bool IsConnectd
 	{
-		get { return false; }
+		get { return connected; }
 	}
 
+	/// <summary>Always false: no product details load here.</summary>
 	public bool IsInventoryLoaded
 	{
 		get { return false; }
 	}
 
-	/// <summary>Finishes set-up at once with a failed result.</summary>
+	/// <summary>Finishes set-up at once with a successful result.</summary>
 	public void loadStore()
 	{
-		Debug.Log("Billing: set-up failed, " + UNAVAILABLE_MESSAGE);
-		dispatch(AndroidInAppPurchaseEvents.ON_BILLING_SETUP_FINISHED, new BillingResult(BILLING_UNAVAILABLE, UNAVAILABLE_MESSAGE));
+		connected = true;
+		Debug.Log("Billing: connected");
+		dispatch(AndroidInAppPurchaseEvents.ON_BILLING_SETUP_FINISHED, new BillingResult(0, "Setup successful"));
 	}
 
 	/// <summary>Finishes the product request at once with a failed result.</summary>
 	public void retrieveProducDetails()
 	{
-		Debug.Log("Billing: product details not loaded, " + UNAVAILABLE_MESSAGE);
-		dispatch(AndroidInAppPurchaseEvents.ON_RETRIEVE_PRODUCE_FINISHED, new BillingResult(BILLING_UNAVAILABLE, UNAVAILABLE_MESSAGE));
+		Debug.Log("Billing: product details not loaded, no product catalogue");
+		dispatch(AndroidInAppPurchaseEvents.ON_RETRIEVE_PRODUCE_FINISHED, new BillingResult(ITEM_UNAVAILABLE, "No product catalogue"));
 	}
 
 	/// <summary>Answers the purchase at once as failed (unpaid).</summary>
 	public void purchase(string sku)
 	{
-		Debug.Log("Billing: purchase of " + sku + " failed, " + UNAVAILABLE_MESSAGE);
+		Debug.Log("Billing: purchase of " + sku + " requested, not paid");
 		GooglePurchaseTemplate tpl = new GooglePurchaseTemplate { SKU = sku };
-		dispatch(AndroidInAppPurchaseEvents.ON_PRODUCT_PURCHASED, new BillingResult(BILLING_UNAVAILABLE, UNAVAILABLE_MESSAGE, tpl));
+		dispatch(AndroidInAppPurchaseEvents.ON_PRODUCT_PURCHASED, new BillingResult(NOT_PAID, "Not paid", tpl));
 	}
 
 	/// <summary>Removes the sku from the owned purchases.</summary>
