@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Counts 3, 2, 1 while the game is frozen, then restores the time scale and hides itself and the
-/// middle black.
+/// Counts 3, 2, 1 while the game is frozen (holding while the run is paused), then restores the
+/// time scale and hides itself and the middle black.
 /// </summary>
 public class CountLabel : MonoBehaviour {
 	
@@ -32,6 +32,12 @@ public class CountLabel : MonoBehaviour {
 	
 	private void Update()
 	{
+		// Holds while the run is paused; ContinueGame starts the count again.
+		if (MGameController.progress == CGameProgress.RUN_PAUSE)
+		{
+			return;
+		}
+		
 		// Counts down by a fixed step instead of deltaTime, since timeScale is 0 meanwhile.
 		if (_curTime > 0)
 		{

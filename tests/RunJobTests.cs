@@ -108,7 +108,14 @@ public class RunJobTests
 		Launch.Do("wait 1.5");
 		Assert.Equal("2", Launch.Text("Count"));
 		Assert.Equal(0f, Time.timeScale);
-		Launch.Do("wait 3");
+		Launch.Do("click PauseGame", "wait 5");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.NotNull(Launch.On("PauseMenu"));
+		Assert.NotNull(Launch.On("MidBlack"));
+		Assert.Equal(held, Game.CurTarget.position);
+		Launch.Do("click ContinueGame");
+		Assert.Equal("3", Launch.Text("Count"));
+		Launch.Do("wait 4.5");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Null(Launch.On("Count"));
 		Assert.Null(Launch.On("MidBlack"));
