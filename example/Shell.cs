@@ -76,6 +76,8 @@ public static class Shell
 			return;
 		}
 		go.SendMessage(message, value);
+		// One frame for what the message invokes, one for the Start of what that showed.
+		Host.Step();
 		Host.Step();
 	}
 
@@ -89,6 +91,7 @@ public static class Shell
 		catcher.SendMessage("OnPress", true);
 		Input.mousePosition = new Vector3(Screen.width * (0.5f + share / 2f), Screen.height / 2f, 0f);
 		catcher.SendMessage("OnPress", false);
+		Host.Step();
 		Host.Step();
 	}
 

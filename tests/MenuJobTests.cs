@@ -16,6 +16,8 @@ public class MenuJobTests
 			Launch.Start();
 			Assert.Equal("摆个姿势", Launch.Text("Title"));
 			Assert.Equal("开始", Launch.Text("ShowLevel"));
+			Launch.Do("click ShowLevel");
+			Assert.Equal("普通模式", Launch.Text("ShowNorPlayMenu"));
 		}
 		finally
 		{
