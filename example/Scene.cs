@@ -425,7 +425,7 @@ public static class Scene
 			item.spritePrice = Sprite("PriceTag", go.transform, "price_tag");
 			item.labelPrice = Label("CoinPrice", item.spritePrice.transform);
 			item.spriteGem = Sprite("GemIcon", item.spritePrice.transform, "gem");
-			item.labelGemPrice = Label("GemPrice", item.spritePrice.transform, CHARACTER_GEM[i].ToString());
+			item.labelGemPrice = Label("GemPrice", item.spritePrice.transform);
 		}
 
 		Transform tools = Obj("ToolStore", root, false).transform;

@@ -79,6 +79,7 @@ public class CEffect
 			if (_curMulEffect != null)
 			{
 				_curMulEffect.gameObject.SetActive(false);
+				_curMulEffect = null;
 			}
 			
 			return null;

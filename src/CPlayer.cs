@@ -86,7 +86,7 @@ public class CPlayer
 	/// </summary>
 	public void GameTargetReverse()
 	{
-		curTarget.rotation = Quaternion.Euler(curPlayer.rotation.eulerAngles);
+		curTarget.rotation = Quaternion.Euler(curPlayer.rotation.eulerAngles + new Vector3(0, 180, 0));
 	}
 	
 	public void GameTargetForward()

@@ -77,8 +77,6 @@ public class MAniWall : MonoBehaviour
 			MGameController.instance.GamePlayer.SetOtherAni(PlayerOtherAniType.Collide);
 		
 			MGameController.instance.CreateColWallEffect(transform.position + new Vector3(0, 1, 0), transform.rotation.eulerAngles);
-			
-			MGameController.instance.CreateAudio(GameAudioType.ColObstacle);
 
 			// The combo is reset before ShowMulEffect so the multiplier display turns off.
 			MGameController.instance.ResetContinuePass();

@@ -163,7 +163,7 @@ public class MDataSave : MonoBehaviour
 	private void InitPlayerInfo()
 	{
 		this.playerInfo = new CPlayerSaveInfo();
-		this.playerInfo.selectIndex = 1;
+		this.playerInfo.selectIndex = 0;
 		this.playerInfo.hadBuy = new bool[]
 		{
 			true,

@@ -45,6 +45,7 @@ public class MPlayerGoodsItem : MGoodsButton {
 			{
 				spriteGem.gameObject.SetActive(true);
 				labelGemPrice.gameObject.SetActive(true);
+				labelGemPrice.text = goods.gemCost.ToString();
 				labelPrice.gameObject.SetActive(false);
 			}
 			else

@@ -127,8 +127,8 @@ public class MScore : MonoBehaviour {
 			MDataSave.instance.AddAchiCurProcess(8, 1);
 		}
 		
-		// AddCoin receives the unmultiplied CurCoin, not the displayed total.
-		MDataSave.instance.AddCoin(MGameController.instance.CurCoin);
+		// AddCoin receives the displayed total.
+		MDataSave.instance.AddCoin(__allCoin);
 		MDataSave.instance.SetScore(MGameController.instance.CurScore);
 		
 		MDataSave.instance.Count ++;

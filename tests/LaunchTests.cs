@@ -18,7 +18,7 @@ public class LaunchTests
 		Assert.NotNull(Launch.On("StartBg"));
 		Assert.NotNull(Launch.On("ShowLevel"));
 		Assert.Equal("start_music", MGameController.instance.gAudio.musicSource.clip.name);
-		Assert.Equal("Show", Launch.On("ShowCharacter1 (Clone)").GetComponent<Animator>().state);
+		Assert.Equal("Show", Launch.On("ShowCharacter0 (Clone)").GetComponent<Animator>().state);
 		Assert.Equal(1000, MDataSave.instance.Coin);
 		Assert.Equal(GPConnectionState.STATE_CONNECTED, GooglePlayConnection.state);
 		Assert.Empty(Host.Errors);

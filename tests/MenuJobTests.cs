@@ -56,6 +56,7 @@ public class MenuJobTests
 		MDataSave.instance.UnlockCurPlayer(3);
 		Launch.Do("click ShowBuyPlayerMenu");
 		Assert.Equal("1000", Launch.Text("Coins"));
+		Assert.Equal("5", Launch.Text("GemPrice"));
 		Assert.NotEqual(Color.white, Launch.On("Character2").GetComponent<UISprite>().color);
 		Launch.Do("click Character2");
 		Assert.Equal("Catch chaser 1 in normal mode", Launch.Text("UnlockText"));
@@ -80,9 +81,9 @@ public class MenuJobTests
 		Assert.True(MDataSave.instance.CheckCurPlayerBuy(1));
 		Assert.Equal(500, MDataSave.instance.Coin);
 
-		Launch.Do("click ShowBuyPlayerMenu", "click Character0", "click SelectPlayer");
+		Launch.Do("click ShowBuyPlayerMenu", "click Character1", "click SelectPlayer");
 		Launch.Start(save);
-		Assert.Equal(0, MDataSave.instance.PlayerIndex);
+		Assert.Equal(1, MDataSave.instance.PlayerIndex);
 	}
 
 	[Fact]

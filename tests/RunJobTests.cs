@@ -86,6 +86,13 @@ public class RunJobTests
 		Assert.NotNull(Launch.On("MulEffect2 (Clone)"));
 		Assert.True(Game.CurTarget.position.x > 1f, "the chaser did not turn onto the next path");
 		Assert.True(Game.CurTarget.forward.x > 0.9f);
+		Runner.MeetWall(false);
+		Assert.Null(Launch.On("MulEffect2 (Clone)"));
+		for (int i = 0; i < 3; i++)
+		{
+			Runner.MeetWall(true);
+		}
+		Assert.NotNull(Launch.On("MulEffect2 (Clone)"));
 		Transform camera = Launch.On("MainCamera").transform;
 		Assert.Equal(Game.GamePlayer.cameraPoint.position, camera.position);
 		Assert.Empty(Host.Errors);
@@ -155,8 +162,10 @@ public class RunJobTests
 		Assert.NotNull(Launch.On("ReviveLesson"));
 		Assert.Equal("0", Launch.Text("ReviveCoins"));
 		Assert.True(MDataSave.instance.ReviveTeach);
+		Assert.True(Vector3.Distance(Game.CurTarget.forward, -Game.CurPlayer.forward) < 0.1f);
 		Launch.Do("click Revive");
 		Assert.Equal(1, Game.CurLife);
+		Assert.True(Vector3.Distance(Game.CurTarget.forward, Game.CurPlayer.forward) < 0.1f);
 		Assert.Equal(1000, MDataSave.instance.Coin);
 		Assert.Null(Launch.On("RevivePanel"));
 		Assert.Equal(0f, Time.timeScale);
@@ -231,7 +240,7 @@ public class RunJobTests
 		Assert.Equal(Mathf.CeilToInt(coins * 1.5f).ToString(), Launch.Text("FinalCoins"));
 		Assert.Null(Launch.On("ScoreLock"));
 		Assert.Equal(score, MDataSave.instance.Score);
-		Assert.Equal(1000 + coins, MDataSave.instance.Coin);
+		Assert.Equal(1000 + Mathf.CeilToInt(coins * 1.5f), MDataSave.instance.Coin);
 		Assert.Equal(1, MDataSave.instance.Count);
 		Assert.Equal(3, MDataSave.instance.GetAhiCurProcess(0));
 
