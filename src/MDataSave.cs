@@ -7,10 +7,6 @@ using UnityEngine;
 /// </summary>
 public class MDataSave : MonoBehaviour
 {
-	/// <summary>
-	/// DeleteSave and the Lock and Unlock methods repeat these keys as literals, so a key change
-	/// must be made there as well.
-	/// </summary>
 	private const string PLAYER_INFO = "AD31SSEK908YZW";
 	private const string TOOL_INFO = "B87JAPOVS1RQC1";
 	private const string ACHI_INFO = "O1P24VAGKEY4GA";
@@ -153,12 +149,12 @@ public class MDataSave : MonoBehaviour
 	}
 	private void DeleteSave()
 	{
-		PlayerPrefs.DeleteKey("AD31SSEK908YZW");
-		PlayerPrefs.DeleteKey("B87JAPOVS1RQC1");
-		PlayerPrefs.DeleteKey("O1P24VAGKEY4GA");
-		PlayerPrefs.DeleteKey("DERR1GA9JKA20JW");
-		PlayerPrefs.DeleteKey("DW761SGSLK10EZ");
-		PlayerPrefs.DeleteKey("E1RIW7ESAD435W");
+		PlayerPrefs.DeleteKey(MDataSave.PLAYER_INFO);
+		PlayerPrefs.DeleteKey(MDataSave.TOOL_INFO);
+		PlayerPrefs.DeleteKey(MDataSave.ACHI_INFO);
+		PlayerPrefs.DeleteKey(MDataSave.TEACH_INFO);
+		PlayerPrefs.DeleteKey(MDataSave.DATA_INFO);
+		PlayerPrefs.DeleteKey(MDataSave.OPTIONS_INFO);
 	}
 	private void InitPlayerInfo()
 	{
@@ -203,12 +199,10 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	private void InitAchiInfo()
 	{
-		CAchiSaveInfo[] array = this.achiInfos;
-		for (int i = 0; i < array.Length; i++)
+		foreach (CAchiSaveInfo achiInfo in this.achiInfos)
 		{
-			CAchiSaveInfo cAchiSaveInfo = array[i];
-			cAchiSaveInfo.curProcess = 0;
-			cAchiSaveInfo.hadGetAward = false;
+			achiInfo.curProcess = 0;
+			achiInfo.hadGetAward = false;
 		}
 	}
 	/// <summary>
@@ -258,8 +252,8 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	public void AddAchiCurProcess(int index, int delta)
 	{
-		int num = this.achiInfos[index].curProcess + delta;
-		this.achiInfos[index].curProcess = ((num < this.achiInfos[index].tarProcess) ? num : this.achiInfos[index].tarProcess);
+		int process = this.achiInfos[index].curProcess + delta;
+		this.achiInfos[index].curProcess = ((process < this.achiInfos[index].tarProcess) ? process : this.achiInfos[index].tarProcess);
 	}
 	/// <summary>
 	/// Only raises progress, capped at tarProcess; a lower value is ignored.
@@ -312,21 +306,21 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	public void AddCoin(int coin)
 	{
-		int num = this.Coin + coin;
-		this.Coin = ((num < this.MAX_COIN) ? num : this.MAX_COIN);
+		int total = this.Coin + coin;
+		this.Coin = ((total < this.MAX_COIN) ? total : this.MAX_COIN);
 	}
 	/// <summary>
 	/// Keeps the best score: caps at MAX_SCORE, then never lowers the stored value.
 	/// </summary>
 	public void SetScore(int score)
 	{
-		int num = (score < this.MAX_SCORE) ? score : this.MAX_SCORE;
-		this.Score = ((num < this.Score) ? this.Score : num);
+		int cappedScore = (score < this.MAX_SCORE) ? score : this.MAX_SCORE;
+		this.Score = ((cappedScore < this.Score) ? this.Score : cappedScore);
 	}
 	public void AddGem(int gem)
 	{
-		int num = this.Gem + gem;
-		this.Gem = ((num < this.MAX_GEM) ? num : this.MAX_GEM);
+		int total = this.Gem + gem;
+		this.Gem = ((total < this.MAX_GEM) ? total : this.MAX_GEM);
 	}
 	/// <summary>
 	/// Unlike the other setters, this one saves immediately.
@@ -344,16 +338,16 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	private string LockIntToString(int data)
 	{
-		double num = (double)(this.MIN_NUM + data);
+		double rest = this.MIN_NUM + data;
 		string text = string.Empty;
-		int num2 = (int)(num / (float)this.LOCK_CHAR_LENGTH);
-		while (num2 != 0)
+		int higher = (int)(rest / this.LOCK_CHAR_LENGTH);
+		while (higher != 0)
 		{
-			text += this.LOCK_CHAR_ARR[(int)(num % (float)this.LOCK_CHAR_LENGTH)].ToString();
-			num = (float)num2;
-			num2 = (int)(num / (float)this.LOCK_CHAR_LENGTH);
+			text += this.LOCK_CHAR_ARR[(int)(rest % this.LOCK_CHAR_LENGTH)].ToString();
+			rest = higher;
+			higher = (int)(rest / this.LOCK_CHAR_LENGTH);
 		}
-		text += this.LOCK_CHAR_ARR[(int)(num % (float)this.LOCK_CHAR_LENGTH)].ToString();
+		text += this.LOCK_CHAR_ARR[(int)(rest % this.LOCK_CHAR_LENGTH)].ToString();
 		return text;
 	}
 	/// <summary>
@@ -362,27 +356,26 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	private int UnlockStringToInt(string data)
 	{
-		char[] array = data.ToCharArray();
-		double num = 0.0;
-		for (int i = 0; i < array.Length; i++)
+		double sum = 0.0;
+		for (int i = 0; i < data.Length; i++)
 		{
 			for (int j = 0; j < this.LOCK_CHAR_LENGTH; j++)
 			{
-				if (array[i] == this.LOCK_CHAR_ARR[j])
+				if (data[i] == this.LOCK_CHAR_ARR[j])
 				{
-					num += (float)j * Mathf.Pow((float)this.LOCK_CHAR_LENGTH, (float)i);
+					sum += j * Mathf.Pow(this.LOCK_CHAR_LENGTH, i);
 					break;
 				}
 			}
 		}
-		return (int)(num - (float)this.MIN_NUM);
+		return (int)(sum - this.MIN_NUM);
 	}
 	private string LockIntArrToString(int[] data)
 	{
 		string text = string.Empty;
-		foreach (int data2 in data)
+		foreach (int value in data)
 		{
-			text += this.LockIntToString(data2);
+			text += this.LockIntToString(value);
 			text += this.SAME_DATA_DIFF_CHAR.ToString();
 		}
 		// Drops the trailing separator. An empty array makes the Substring length -1, which
@@ -391,32 +384,31 @@ public class MDataSave : MonoBehaviour
 	}
 	private int[] UnLockStrToIntArr(string data)
 	{
-		string[] array = data.Split(new char[]
+		string[] parts = data.Split(new char[]
 		{
 			this.SAME_DATA_DIFF_CHAR
 		});
-		int[] array2 = new int[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		int[] values = new int[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
 		{
-			array2[i] = this.UnlockStringToInt(array[i]);
+			values[i] = this.UnlockStringToInt(parts[i]);
 		}
-		return array2;
+		return values;
 	}
 	private string LockBoolToString(bool data)
 	{
-		int data2 = data ? this.BOOL_TRUE_NUM : this.BOOL_FALSE_NUM;
-		return this.LockIntToString(data2);
+		return this.LockIntToString(data ? this.BOOL_TRUE_NUM : this.BOOL_FALSE_NUM);
 	}
 	private bool UnlockStrToBool(string data)
 	{
-		return (this.UnlockStringToInt(data) != this.BOOL_TRUE_NUM) ? false : true;
+		return this.UnlockStringToInt(data) == this.BOOL_TRUE_NUM;
 	}
 	private string LockBoolArrToStr(bool[] data)
 	{
 		string text = string.Empty;
-		foreach (bool data2 in data)
+		foreach (bool value in data)
 		{
-			text += this.LockBoolToString(data2);
+			text += this.LockBoolToString(value);
 			text += this.SAME_DATA_DIFF_CHAR.ToString();
 		}
 		return text.Substring(0, text.Length - 1);
@@ -426,16 +418,16 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	private bool[] UnlockStrToBoolArr(string data)
 	{
-		string[] array = data.Split(new char[]
+		string[] parts = data.Split(new char[]
 		{
 			this.SAME_DATA_DIFF_CHAR
 		});
-		bool[] array2 = new bool[array.Length];
-		for (int i = 0; i < array.Length; i++)
+		bool[] values = new bool[parts.Length];
+		for (int i = 0; i < parts.Length; i++)
 		{
-			array2[i] = this.UnlockStrToBool(array[i]);
+			values[i] = this.UnlockStrToBool(parts[i]);
 		}
-		return array2;
+		return values;
 	}
 	/// <summary>
 	/// Same trailing-separator rule: data needs at least one element.
@@ -443,20 +435,19 @@ public class MDataSave : MonoBehaviour
 	private string JointStrArrToStr(string[] data, char diffChar)
 	{
 		string text = string.Empty;
-		foreach (string text2 in data)
+		foreach (string part in data)
 		{
-			text += text2;
+			text += part;
 			text += diffChar.ToString();
 		}
 		return text.Substring(0, text.Length - 1);
 	}
 	private string[] ApartStrToStrArr(string data, char diffChar)
 	{
-		string[] array = data.Split(new char[]
+		return data.Split(new char[]
 		{
 			diffChar
 		});
-		return array;
 	}
 	/// <summary>
 	/// Field order selectIndex, hadBuy, hadUnLock must match UnlockPlayerInfo, which reads by
@@ -464,70 +455,56 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	private void LockPlayerInfo()
 	{
-		string str = this.LockIntToString(this.playerInfo.selectIndex);
-		string str2 = this.LockBoolArrToStr(this.playerInfo.hadBuy);
-		string str3 = this.LockBoolArrToStr(this.playerInfo.hadUnLock);
 		string value = this.JointStrArrToStr(new string[]
 		{
-			str,
-			str2,
-			str3
+			this.LockIntToString(this.playerInfo.selectIndex),
+			this.LockBoolArrToStr(this.playerInfo.hadBuy),
+			this.LockBoolArrToStr(this.playerInfo.hadUnLock)
 		}, this.PER_DATA_DIFF_CHAR);
-		PlayerPrefs.SetString("AD31SSEK908YZW", value);
+		PlayerPrefs.SetString(MDataSave.PLAYER_INFO, value);
 	}
 	private void LockToolInfo()
 	{
-		string str = this.LockIntToString(this.toolInfo.selectIndex);
-		string str2 = this.LockBoolArrToStr(this.toolInfo.hadBuy);
 		string value = this.JointStrArrToStr(new string[]
 		{
-			str,
-			str2
+			this.LockIntToString(this.toolInfo.selectIndex),
+			this.LockBoolArrToStr(this.toolInfo.hadBuy)
 		}, this.PER_DATA_DIFF_CHAR);
-		PlayerPrefs.SetString("B87JAPOVS1RQC1", value);
+		PlayerPrefs.SetString(MDataSave.TOOL_INFO, value);
 	}
 	/// <summary>
 	/// Order aniTeach, reviveTeach must match UnlockTeahInfo.
 	/// </summary>
 	private void LockTeachInfo()
 	{
-		string str = this.LockBoolToString(this.teachInfo.aniTeach);
-		string str2 = this.LockBoolToString(this.teachInfo.reviveTeach);
 		string value = this.JointStrArrToStr(new string[]
 		{
-			str,
-			str2
+			this.LockBoolToString(this.teachInfo.aniTeach),
+			this.LockBoolToString(this.teachInfo.reviveTeach)
 		}, this.PER_DATA_DIFF_CHAR);
-		PlayerPrefs.SetString("DERR1GA9JKA20JW", value);
+		PlayerPrefs.SetString(MDataSave.TEACH_INFO, value);
 	}
 	/// <summary>
 	/// Order coin, gem, score, gameCount must match UnlockDataInfo.
 	/// </summary>
 	private void LockDataInfo()
 	{
-		string str = this.LockIntToString(this.dataInfo.coin);
-		string str2 = this.LockIntToString(this.dataInfo.gem);
-		string str3 = this.LockIntToString(this.dataInfo.score);
-		string str4 = this.LockIntToString(this.dataInfo.gameCount);
 		string value = this.JointStrArrToStr(new string[]
 		{
-			str,
-			str2,
-			str3,
-			str4
+			this.LockIntToString(this.dataInfo.coin),
+			this.LockIntToString(this.dataInfo.gem),
+			this.LockIntToString(this.dataInfo.score),
+			this.LockIntToString(this.dataInfo.gameCount)
 		}, this.PER_DATA_DIFF_CHAR);
-		PlayerPrefs.SetString("DW761SGSLK10EZ", value);
+		PlayerPrefs.SetString(MDataSave.DATA_INFO, value);
 	}
 	private string LockOneAchiInfo(CAchiSaveInfo aInfo)
 	{
-		string str = this.LockIntToString(aInfo.curProcess);
-		string str2 = this.LockIntToString(aInfo.tarProcess);
-		string str3 = this.LockBoolToString(aInfo.hadGetAward);
 		return this.JointStrArrToStr(new string[]
 		{
-			str,
-			str2,
-			str3
+			this.LockIntToString(aInfo.curProcess),
+			this.LockIntToString(aInfo.tarProcess),
+			this.LockBoolToString(aInfo.hadGetAward)
 		}, this.PER_DATA_DIFF_CHAR);
 	}
 	/// <summary>
@@ -535,19 +512,19 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	private void LockAchiInfo()
 	{
-		string[] array = new string[this.achiInfos.Length];
-		for (int i = 0; i < array.Length; i++)
+		string[] entries = new string[this.achiInfos.Length];
+		for (int i = 0; i < entries.Length; i++)
 		{
-			array[i] = this.LockOneAchiInfo(this.achiInfos[i]);
+			entries[i] = this.LockOneAchiInfo(this.achiInfos[i]);
 		}
-		string value = this.JointStrArrToStr(array, this.PER_DATA_DIFF_CHAR2);
-		PlayerPrefs.SetString("O1P24VAGKEY4GA", value);
+		string value = this.JointStrArrToStr(entries, this.PER_DATA_DIFF_CHAR2);
+		PlayerPrefs.SetString(MDataSave.ACHI_INFO, value);
 	}
 	private void LockOptionsInfo()
 	{
 		// Stored as plain "True False" text rather than encoded; Convert.ToBoolean reads it back.
 		string value = MGameController.instance.IsPlayMusic.ToString() + " " + MGameController.instance.IsPlayAudio.ToString();
-		PlayerPrefs.SetString("E1RIW7ESAD435W", value);
+		PlayerPrefs.SetString(MDataSave.OPTIONS_INFO, value);
 	}
 	/// <summary>
 	/// Reads into the existing playerInfo, which this path never creates. A value with fewer than
@@ -555,43 +532,39 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	private void UnlockPlayerInfo()
 	{
-		string text = PlayerPrefs.GetString("AD31SSEK908YZW");
-		string[] array = this.ApartStrToStrArr(text, this.PER_DATA_DIFF_CHAR);
-		this.playerInfo.selectIndex = this.UnlockStringToInt(array[0]);
-		this.playerInfo.hadBuy = this.UnlockStrToBoolArr(array[1]);
-		this.playerInfo.hadUnLock = this.UnlockStrToBoolArr(array[2]);
+		string[] fields = this.ApartStrToStrArr(PlayerPrefs.GetString(MDataSave.PLAYER_INFO), this.PER_DATA_DIFF_CHAR);
+		this.playerInfo.selectIndex = this.UnlockStringToInt(fields[0]);
+		this.playerInfo.hadBuy = this.UnlockStrToBoolArr(fields[1]);
+		this.playerInfo.hadUnLock = this.UnlockStrToBoolArr(fields[2]);
 	}
 	private void UnlockToolInfo()
 	{
-		string text = PlayerPrefs.GetString("B87JAPOVS1RQC1");
-		string[] array = this.ApartStrToStrArr(text, this.PER_DATA_DIFF_CHAR);
-		this.toolInfo.selectIndex = this.UnlockStringToInt(array[0]);
-		this.toolInfo.hadBuy = this.UnlockStrToBoolArr(array[1]);
+		string[] fields = this.ApartStrToStrArr(PlayerPrefs.GetString(MDataSave.TOOL_INFO), this.PER_DATA_DIFF_CHAR);
+		this.toolInfo.selectIndex = this.UnlockStringToInt(fields[0]);
+		this.toolInfo.hadBuy = this.UnlockStrToBoolArr(fields[1]);
 	}
 	private void UnlockTeahInfo()
 	{
-		string text = PlayerPrefs.GetString("DERR1GA9JKA20JW");
-		string[] array = this.ApartStrToStrArr(text, this.PER_DATA_DIFF_CHAR);
-		this.teachInfo.aniTeach = this.UnlockStrToBool(array[0]);
-		this.teachInfo.reviveTeach = this.UnlockStrToBool(array[1]);
+		string[] fields = this.ApartStrToStrArr(PlayerPrefs.GetString(MDataSave.TEACH_INFO), this.PER_DATA_DIFF_CHAR);
+		this.teachInfo.aniTeach = this.UnlockStrToBool(fields[0]);
+		this.teachInfo.reviveTeach = this.UnlockStrToBool(fields[1]);
 	}
 	private void UnlockDataInfo()
 	{
-		string text = PlayerPrefs.GetString("DW761SGSLK10EZ");
-		string[] array = this.ApartStrToStrArr(text, this.PER_DATA_DIFF_CHAR);
-		this.dataInfo.coin = this.UnlockStringToInt(array[0]);
-		this.dataInfo.gem = this.UnlockStringToInt(array[1]);
-		this.dataInfo.score = this.UnlockStringToInt(array[2]);
-		this.dataInfo.gameCount = this.UnlockStringToInt(array[3]);
+		string[] fields = this.ApartStrToStrArr(PlayerPrefs.GetString(MDataSave.DATA_INFO), this.PER_DATA_DIFF_CHAR);
+		this.dataInfo.coin = this.UnlockStringToInt(fields[0]);
+		this.dataInfo.gem = this.UnlockStringToInt(fields[1]);
+		this.dataInfo.score = this.UnlockStringToInt(fields[2]);
+		this.dataInfo.gameCount = this.UnlockStringToInt(fields[3]);
 	}
 	private CAchiSaveInfo UnlockOneAchiInfo(string data)
 	{
-		string[] array = this.ApartStrToStrArr(data, this.PER_DATA_DIFF_CHAR);
+		string[] fields = this.ApartStrToStrArr(data, this.PER_DATA_DIFF_CHAR);
 		return new CAchiSaveInfo
 		{
-			curProcess = this.UnlockStringToInt(array[0]),
-			tarProcess = this.UnlockStringToInt(array[1]),
-			hadGetAward = this.UnlockStrToBool(array[2])
+			curProcess = this.UnlockStringToInt(fields[0]),
+			tarProcess = this.UnlockStringToInt(fields[1]),
+			hadGetAward = this.UnlockStrToBool(fields[2])
 		};
 	}
 	/// <summary>
@@ -600,29 +573,27 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	private void UnlockAchiInfo()
 	{
-		string text = PlayerPrefs.GetString("O1P24VAGKEY4GA");
-		string[] array = this.ApartStrToStrArr(text, this.PER_DATA_DIFF_CHAR2);
-		for (int i = 0; i < array.Length; i++)
+		string[] entries = this.ApartStrToStrArr(PlayerPrefs.GetString(MDataSave.ACHI_INFO), this.PER_DATA_DIFF_CHAR2);
+		for (int i = 0; i < entries.Length; i++)
 		{
-			this.achiInfos[i] = this.UnlockOneAchiInfo(array[i]);
+			this.achiInfos[i] = this.UnlockOneAchiInfo(entries[i]);
 		}
 	}
 	private void UnlockOptionsInfo()
 	{
 		// Both default to on when the options key is absent; that key is not part of the
 		// first-launch check.
-		bool flag = true;
-		bool flag2 = true;
-		if (PlayerPrefs.HasKey("E1RIW7ESAD435W"))
+		bool isPlayMusic = true;
+		bool isPlayAudio = true;
+		if (PlayerPrefs.HasKey(MDataSave.OPTIONS_INFO))
 		{
-			string text = PlayerPrefs.GetString("E1RIW7ESAD435W");
-			string[] array = this.ApartStrToStrArr(text, ' ');
-			flag = Convert.ToBoolean(array[0]);
-			flag2 = Convert.ToBoolean(array[1]);
+			string[] options = this.ApartStrToStrArr(PlayerPrefs.GetString(MDataSave.OPTIONS_INFO), ' ');
+			isPlayMusic = Convert.ToBoolean(options[0]);
+			isPlayAudio = Convert.ToBoolean(options[1]);
 		}
-		MGameController.instance.SetMusicPlay(flag);
+		MGameController.instance.SetMusicPlay(isPlayMusic);
 		MUiController.instance.SetMusicImg();
-		MGameController.instance.SetAudioPlay(flag2);
+		MGameController.instance.SetAudioPlay(isPlayAudio);
 		MUiController.instance.SetAudioImg();
 	}
 	/// <summary>
@@ -640,20 +611,15 @@ public class MDataSave : MonoBehaviour
 	}
 	private void LoadGame()
 	{
-		string text = PlayerPrefs.GetString("AD31SSEK908YZW");
-		string text2 = PlayerPrefs.GetString("B87JAPOVS1RQC1");
-		string text3 = PlayerPrefs.GetString("DERR1GA9JKA20JW");
-		string text4 = PlayerPrefs.GetString("O1P24VAGKEY4GA");
-		string text5 = PlayerPrefs.GetString("DW761SGSLK10EZ");
 		// If any one of these five keys is missing or empty, all progress resets to defaults and
 		// the other keys are overwritten.
 		if (this.CheckStrNotNull(new string[]
 		{
-			text,
-			text2,
-			text3,
-			text4,
-			text5
+			PlayerPrefs.GetString(MDataSave.PLAYER_INFO),
+			PlayerPrefs.GetString(MDataSave.TOOL_INFO),
+			PlayerPrefs.GetString(MDataSave.TEACH_INFO),
+			PlayerPrefs.GetString(MDataSave.ACHI_INFO),
+			PlayerPrefs.GetString(MDataSave.DATA_INFO)
 		}))
 		{
 			this.FirstGame();
@@ -673,18 +639,13 @@ public class MDataSave : MonoBehaviour
 	/// </summary>
 	private bool CheckStrNotNull(string[] strs)
 	{
-		string[] array = strs;
-		for (int i = 0; i < array.Length; i++)
+		foreach (string text in strs)
 		{
-			string text = array[i];
 			if (text == null || text == string.Empty)
 			{
 				return true;
 			}
 		}
 		return false;
-	}
-	public MDataSave()
-	{
 	}
 }
