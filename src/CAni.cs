@@ -62,7 +62,7 @@ public class CAni {
 
 
 
-        MGameController.progress = 25;
+        MGameController.progress = CGameProgress.PLAYER_WIN;
 
         //目标跑到玩家身边
         MGameController.instance.GameTarget.transform.position = MGameController.instance.GamePlayer.transform.position + MGameController.instance.GamePlayer.transform.forward * .15f;

@@ -22,7 +22,7 @@ public class MBuyCoinButton : MonoBehaviour {
 	{
 		// progress 10 or below returns to the start screen; above it, the menu closes back into
 		// the revive attempt.
-		if (MGameController.progress <= 10)
+		if (MGameController.progress <= CGameProgress.START_MENU)
 		{
 			MUiController.instance.SetBuyCoinMenuShow (false);
 			MUiController.instance.SetStartMenuButtonShow (true);

@@ -21,7 +21,7 @@ public class MGameCamera : MonoBehaviour
 	/// </summary>
 	void LateUpdate()
 	{
-		if (MGameController.progress >= 70 || MGameController.progress == 25) {
+		if (MGameController.progress >= CGameProgress.REAL_RUN || MGameController.progress == CGameProgress.PLAYER_WIN) {
 			if (_cameraPoint == null || _looker == null) {
 				// The lookup frame does not follow; RotateCamera starts on a later frame.
 				SetLookInfo();

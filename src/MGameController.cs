@@ -297,7 +297,7 @@ public class MGameController : MonoBehaviour {
 	void Update()
     {
         
-        if (progress < 60)
+        if (progress < CGameProgress.PLAYER_RUN)
         {
             return;
         }
@@ -739,7 +739,7 @@ public class MGameController : MonoBehaviour {
     /// </summary>
     void PlayerDie()
     {
-        progress = 20;
+        progress = CGameProgress.PLAYER_DIE;
         GamePlayer.SetBaseAni(PlayerBaseAniType.Die);
         GameTarget.SetBaseAni(PlayerBaseAniType.Provoke);
         GameTargetReverse();
@@ -770,7 +770,7 @@ public class MGameController : MonoBehaviour {
         }
         else
         {
-            progress = 70;
+            progress = CGameProgress.REAL_RUN;
             instance.RevivePlayer();
             MUiController.instance.SetReviveShow(false);
             Time.timeScale = 0;

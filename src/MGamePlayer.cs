@@ -24,7 +24,7 @@ public class MGamePlayer : MPlayer
 	
 	private void FixedUpdate()
 	{
-		if(MGameController.progress < 60)
+		if(MGameController.progress < CGameProgress.PLAYER_RUN)
 		{
 			return;
 		}
@@ -42,7 +42,7 @@ public class MGamePlayer : MPlayer
 	/// </summary>
 	private void Update()
 	{
-		if(MGameController.progress < 60)
+		if(MGameController.progress < CGameProgress.PLAYER_RUN)
 		{
 			return;
 		}
@@ -236,7 +236,7 @@ public class MGamePlayer : MPlayer
 		}
 
 		Time.timeScale = 0;
-		MGameController.progress = 40;
+		MGameController.progress = CGameProgress.RUN_TEACH;
 		MUiController.instance.SetPoseTeachShow(true);
 	}
 }

@@ -14,7 +14,7 @@ public class MGameTarget : MPlayer
 	
 	private void FixedUpdate()
 	{
-		if(MGameController.progress < 50)
+		if(MGameController.progress < CGameProgress.TARGET_RUN)
 		{
 			return;
 		}
@@ -25,18 +25,18 @@ public class MGameTarget : MPlayer
 	
 	private void Update()
 	{
-		if(MGameController.progress == 20)
+		if(MGameController.progress == CGameProgress.PLAYER_DIE)
 		{
 			PauseRunPath();
 			return;
 		}
-		if(MGameController.progress == 25)
+		if(MGameController.progress == CGameProgress.PLAYER_WIN)
 		{
 			StopRunPath();
 			return;
 		}
 
-		if(MGameController.progress < 50)
+		if(MGameController.progress < CGameProgress.TARGET_RUN)
 		{
 			return;
 		}

@@ -37,7 +37,7 @@ public class MInput : MonoBehaviour
 		if(MGameController.instance.UseMoveInput == true)
 			return ;
 		// Input is ignored while progress is below 70; the level start coroutines set it to 50.
-		if(MGameController.progress < 70)
+		if(MGameController.progress < CGameProgress.REAL_RUN)
 			return ;
 
 		MGameController.instance.GamePlayer.MoveAndPose(GameInputType.changePose);
@@ -50,7 +50,7 @@ public class MInput : MonoBehaviour
 	{
 		if(MGameController.instance.UseMoveInput == false)
 			return ;
-		if(MGameController.progress < 70)
+		if(MGameController.progress < CGameProgress.REAL_RUN)
 			return ;
 
 		if(isPress == true)

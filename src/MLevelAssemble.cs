@@ -15,7 +15,7 @@ public class MLevelAssemble : MonoBehaviour
 	IEnumerator GameStartAni()
 	{
 		// Progress 50 keeps MInput ignoring touches, since it needs 70.
-		MGameController.progress = 50;
+		MGameController.progress = CGameProgress.TARGET_RUN;
 		MUiController.instance.SetRunMenuShow(true);
 		
 		yield return new WaitForSeconds(0.6f);

@@ -31,7 +31,7 @@ public class MLevelFull : MonoBehaviour
 	IEnumerator GameStartAni()
 	{
 		// Progress 50 keeps MInput ignoring touches, since it needs 70.
-		MGameController.progress = 50;
+		MGameController.progress = CGameProgress.TARGET_RUN;
 		
 		yield return new WaitForSeconds(0.6f);
 		

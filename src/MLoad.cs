@@ -46,7 +46,7 @@ public class MLoad : MonoBehaviour
 	private void Start()
 	{
 		load.SetAniCurve();
-		MGameController.progress = 0;
+		MGameController.progress = CGameProgress.GAME_LOAD;
 	}
 	
 	/// <summary>
@@ -68,7 +68,7 @@ public class MLoad : MonoBehaviour
 		MGameController.instance.ShowPlayerInStart();
 		MUiController.instance.SetStartBgShow(true);
 		MUiController.instance.SetStartMenuShow(true);
-		MGameController.progress = 10;
+		MGameController.progress = CGameProgress.START_MENU;
 		DestroyObject(load.loadBg);
 		DestroyObject(gameObject);
 	}

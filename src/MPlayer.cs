@@ -89,7 +89,7 @@ public class MPlayer : MonoBehaviour
 	protected virtual void OnPathEnd()
 	{
 		// At this progress value no new path is started, so the rider stops at the segment end.
-		if (MGameController.progress == 25) {
+		if (MGameController.progress == CGameProgress.PLAYER_WIN) {
 			return;
 		}
 		

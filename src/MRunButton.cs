@@ -26,14 +26,14 @@ public class MRunButton : MonoBehaviour {
 	private void PauseGame()
 	{
 		Time.timeScale = 0f;
-		MGameController.progress = 30;
+		MGameController.progress = CGameProgress.RUN_PAUSE;
 		MUiController.instance.SetPauseMenuShow (true);
 		MUiController.instance.SetMidBlackShow (true);
 	}
 	
 	private void ContinueGame()
 	{
-		MGameController.progress = 70;
+		MGameController.progress = CGameProgress.REAL_RUN;
 		MUiController.instance.SetPauseMenuShow (false);
 		MUiController.instance.CountDown();
 	}

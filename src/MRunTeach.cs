@@ -26,7 +26,7 @@ public class MRunTeach : MonoBehaviour {
 		MUiController.instance.SetPoseTeachShow(false);
 		MDataSave.instance.AniTeach = true;
 		Time.timeScale = 1f;
-		MGameController.progress = 70;
+		MGameController.progress = CGameProgress.REAL_RUN;
 		
 	}
 

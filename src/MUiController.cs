@@ -81,7 +81,7 @@ public class MUiController : MonoBehaviour {
 
     void Update()
     {
-        if (MGameController.progress >= 60)
+        if (MGameController.progress >= CGameProgress.PLAYER_RUN)
         {
             UpdateScore();
             UpdateMaxScore();
@@ -120,7 +120,7 @@ public class MUiController : MonoBehaviour {
 		MGameController.instance.PlayMusic (GameMusicType.Start);
         if (show)
         {
-            MGameController.progress = 10;
+            MGameController.progress = CGameProgress.START_MENU;
         }
 
 
