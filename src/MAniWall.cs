@@ -17,7 +17,7 @@ public class MAniWall : MonoBehaviour
 	
 	void OnTriggerEnter(Collider other)
 	{ 
-		if (!other.CompareTag("GamePlayer"))
+		if (!other.CompareTag(CGameTap.GAMEPLAYER_TAP))
 		{
 			return;
 		}
@@ -116,7 +116,7 @@ public class MAniWall : MonoBehaviour
 
 	void OnTriggerExit(Collider other)
 	{
-		if (!other.CompareTag("GamePlayer"))
+		if (!other.CompareTag(CGameTap.GAMEPLAYER_TAP))
 		{
 			return;
 		}

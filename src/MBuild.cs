@@ -21,7 +21,7 @@ public class MBuild : MonoBehaviour
 	
 	protected virtual void OnTriggerEnter(Collider other)
 	{ 
-		if (other.CompareTag("GamePlayer") || other.CompareTag("GameTarget"))
+		if (other.CompareTag(CGameTap.GAMEPLAYER_TAP) || other.CompareTag(CGameTap.GAMETARGET_TAP))
 		{
 			// Parenting the runner to the piece it enters lets local positions match that piece.
 			other.transform.parent = transform;
@@ -30,7 +30,7 @@ public class MBuild : MonoBehaviour
 	
 	protected virtual void OnTriggerExit(Collider other)
 	{ 
-		if (other.CompareTag("GamePlayer"))
+		if (other.CompareTag(CGameTap.GAMEPLAYER_TAP))
 		{ 
 			// 加速
 			MGameController.instance.CreateNextBuild();

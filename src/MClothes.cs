@@ -53,7 +53,7 @@ public class MClothes : MonoBehaviour
 	void OnTriggerEnter(Collider other)
 	{ 
 		// 只对人物碰撞做处理
-		if (!other.CompareTag("GamePlayer"))
+		if (!other.CompareTag(CGameTap.GAMEPLAYER_TAP))
 		{
 			return;
 		}

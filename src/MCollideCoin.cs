@@ -6,7 +6,7 @@ public class MCollideCoin : MonoBehaviour
 	void OnTriggerEnter(Collider other)
 	{
 		// Only colliders tagged Coin count, each adding one coin.
-		if(other.CompareTag("Coin") == false)
+		if(other.CompareTag(CGameTap.GAMECOIN_TAP) == false)
 			return;
 		MGameController.instance.CreateAudio(GameAudioType.ColCoin);
 		

@@ -23,7 +23,7 @@ public class MNorWall : MonoBehaviour
 	void OnTriggerEnter(Collider other)
 	{ 
 		// Only the target breaks these walls; the player passes through them.
-		if (!other.CompareTag("GameTarget"))
+		if (!other.CompareTag(CGameTap.GAMETARGET_TAP))
 		{
 			return;
 		}

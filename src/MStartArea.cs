@@ -12,11 +12,11 @@ public class MStartArea : MonoBehaviour
 	{
 		// Each area only reacts to the tag that matches its flag, then turns itself off so the
 		// stage changes once.
-		if (other.CompareTag("GameTarget") && !startGamePlayerArea)
+		if (other.CompareTag(CGameTap.GAMETARGET_TAP) && !startGamePlayerArea)
 		{
 			GameTargerEnter();
 		}
-		else if (other.CompareTag("GamePlayer") && startGamePlayerArea)
+		else if (other.CompareTag(CGameTap.GAMEPLAYER_TAP) && startGamePlayerArea)
 		{
 			GamePlayerEnter();
 		}

@@ -8,7 +8,7 @@ public class MTargetTurnPlace : MTurnPlace
 	protected override void OnTriggerEnter(Collider other)
 	{ 
 		// Only the target turns here; unlike the player side there is no snap to the lane.
-		if (other.CompareTag("GameTarget"))
+		if (other.CompareTag(CGameTap.GAMETARGET_TAP))
 		{ 
 			Debug.Log(Time.timeSinceLevelLoad + " Target Trigger ");
 			

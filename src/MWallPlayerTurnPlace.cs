@@ -39,7 +39,7 @@ public class MPlayerTurnPlace : MTurnPlace
 	/// </summary>
 	protected override void OnTriggerEnter(Collider other)
 	{ 
-		if (other.CompareTag("GamePlayer"))
+		if (other.CompareTag(CGameTap.GAMEPLAYER_TAP))
 		{ 
 			Debug.Log(Time.timeSinceLevelLoad + " Player Trigger ");
 			
@@ -55,7 +55,7 @@ public class MPlayerTurnPlace : MTurnPlace
 	
 	void OnTriggerExit(Collider other)
 	{ 
-		if (other.CompareTag("GamePlayer"))
+		if (other.CompareTag(CGameTap.GAMEPLAYER_TAP))
 		{
 			RandomShowTrun(); 
 
