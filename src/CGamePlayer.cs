@@ -210,28 +210,28 @@ public class CGamePlayer
 		{
 			Transform _pointTrans = player.parent;
 			
-			Vector3 _leftWorldCoord = Vector3.zero;
-			_leftWorldCoord = runDetail.turnCoorIsX == true ? 
+			Vector3 _leftLaneOffset = Vector3.zero;
+			_leftLaneOffset = runDetail.turnCoorIsX == true ? 
 				new Vector3(runDetail.leftCoordinate, 0, 0) : 
 					new Vector3(0, 0, runDetail.leftCoordinate);
-			Vector3 _rightWorldCoord = Vector3.zero;
-			_rightWorldCoord = runDetail.turnCoorIsX == true ? 
+			Vector3 _rightLaneOffset = Vector3.zero;
+			_rightLaneOffset = runDetail.turnCoorIsX == true ? 
 				new Vector3(runDetail.rightCoordinate, 0, 0) : 
 					new Vector3(0, 0, runDetail.rightCoordinate);
 			
 			// The lane offset is added in the parent's local space, then converted to world space
 			// for the ray.
-			Vector3 _leftRayPoint = _pointTrans.TransformPoint(player.localPosition + _leftWorldCoord);
-			Vector3 _rightRayPoint = _pointTrans.TransformPoint(player.localPosition + _rightWorldCoord);
+			Vector3 _leftRayPoint = _pointTrans.TransformPoint(player.localPosition + _leftLaneOffset);
+			Vector3 _rightRayPoint = _pointTrans.TransformPoint(player.localPosition + _rightLaneOffset);
 			
 			// Lane rays reach 22 units ahead and hit only layer 12.
 			bool leftBarrier = Physics.Raycast(_leftRayPoint, player.forward, BARRIER_RAY_DIS + BARRIER_EXTEND_DIS, 
-				(1 << 12));
+				(1 << CGameLayer.BARRIER_LAYER));
 			if(leftBarrier == true)
 				return new PlayerMoveType[1]{PlayerMoveType.Right};
 			
 			bool rightBarrier = Physics.Raycast(_rightRayPoint, player.forward, BARRIER_RAY_DIS + BARRIER_EXTEND_DIS, 
-				(1 << 12));
+				(1 << CGameLayer.BARRIER_LAYER));
 			if(rightBarrier == true)
 				return new PlayerMoveType[1]{PlayerMoveType.Left};
 			
@@ -249,7 +249,7 @@ public class CGamePlayer
 		// Rays start 0.5 above the pivot. Barriers use layer 12 over 20 units, walls layer 10 over
 		// 28 units.
 		if(Physics.Raycast(player.position + new Vector3(0, 0.5f, 0), player.forward, 
-			out _rayHit, BARRIER_RAY_DIS, (1 << 12)) == true)
+			out _rayHit, BARRIER_RAY_DIS, (1 << CGameLayer.BARRIER_LAYER)) == true)
 			return _rayHit.collider.gameObject;
 		else
 			return null;
@@ -263,7 +263,7 @@ public class CGamePlayer
 	public GameObject GetForwardWall(Transform player)
 	{
 		if(Physics.Raycast(player.position + new Vector3(0, 0.5f, 0), player.forward, out _rayHit, 
-			WALL_RAY_DIS, (1 << 10)) == true)
+			WALL_RAY_DIS, (1 << CGameLayer.WALL_LAYER)) == true)
 			return _rayHit.collider.gameObject;
 		else
 			return null;

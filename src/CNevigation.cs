@@ -16,11 +16,11 @@ public class CNevigation
 		if(degree == LevelDegreeType.Difficulty)
 			return null;
 		
-		Transform obj = (Object.Instantiate(navigations[index])) as Transform;
-		obj.parent = parent;
-		obj.localPosition = Vector3.zero;
-		obj.localRotation = Quaternion.identity;
+		Transform navigation = Object.Instantiate(navigations[index]) as Transform;
+		navigation.parent = parent;
+		navigation.localPosition = Vector3.zero;
+		navigation.localRotation = Quaternion.identity;
 		
-		return obj;
+		return navigation;
 	}
 }

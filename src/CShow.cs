@@ -45,9 +45,9 @@ public class CShow
 	}
 
 	// 设置角色展示是否显示
-	public void SetShow(bool start)
+	public void SetShow(bool show)
 	{
-		parent.gameObject.SetActive(start);
+		parent.gameObject.SetActive(show);
 	}
 	
 	// 在主界面中显示角色

@@ -6,8 +6,8 @@ public class MGameCamera : MonoBehaviour
 	
 	private Transform _transform;
 	
-	private Transform _looker;
-	private Transform _looker2;
+	private Transform _player;
+	private Transform _target;
 	private Transform _cameraPoint;
 	private Transform _cameraAxis;
 	
@@ -22,7 +22,7 @@ public class MGameCamera : MonoBehaviour
 	void LateUpdate()
 	{
 		if (MGameController.progress >= CGameProgress.REAL_RUN || MGameController.progress == CGameProgress.PLAYER_WIN) {
-			if (_cameraPoint == null || _looker == null) {
+			if (_cameraPoint == null || _player == null) {
 				// The lookup frame does not follow; RotateCamera starts on a later frame.
 				SetLookInfo();
 				return;
@@ -34,10 +34,10 @@ public class MGameCamera : MonoBehaviour
 	void RotateCamera()
 	{
 		// Height difference is dropped, so the axis only turns about the vertical.
-		Vector3 vec = new Vector3(_looker2.position.x - _looker.position.x, 
+		Vector3 lookDir = new Vector3(_target.position.x - _player.position.x, 
 			                                0f,
-			                                _looker2.position.z - _looker.position.z);
-		Quaternion targetRot = Quaternion.LookRotation(vec);
+			                                _target.position.z - _player.position.z);
+		Quaternion targetRot = Quaternion.LookRotation(lookDir);
 		// Only yaw changes; the axis keeps its own pitch and roll.
 		Vector3 newAxisRot = new Vector3(_cameraAxis.rotation.eulerAngles.x, targetRot.eulerAngles.y, _cameraAxis.rotation.eulerAngles.z);
 		_cameraAxis.rotation = Quaternion.Euler(newAxisRot);
@@ -50,9 +50,9 @@ public class MGameCamera : MonoBehaviour
 	
 	void SetLookInfo()
 	{
-		_looker = MGameController.instance.CurPlayer;
-		_looker2 = MGameController.instance.CurTarget;
-		if (_looker != null) {
+		_player = MGameController.instance.CurPlayer;
+		_target = MGameController.instance.CurTarget;
+		if (_player != null) {
 			_cameraPoint = MGameController.instance.GamePlayer.cameraPoint;
 			_cameraAxis = MGameController.instance.GamePlayer.cameraAxis;
 		}

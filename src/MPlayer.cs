@@ -130,9 +130,9 @@ public class MPlayer : MonoBehaviour
 		
 		// Walks the list in equal 1/n slices; the last entry catches any leftover from float
 		// rounding. An empty list starts no path.
-		float ra = Random.Range(0.0f, 1.0f);
+		float randomWeight = Random.Range(0.0f, 1.0f);
 		for (int i = 0; i < choosePaths.Count; i++) {
-			if (i == choosePaths.Count - 1 || ra < 1.0f / choosePaths.Count) {
+			if (i == choosePaths.Count - 1 || randomWeight < 1.0f / choosePaths.Count) {
 				float distance = Vector3.Distance(choosePaths[i].nodes[choosePaths[i].nodes.Count - 1], gameObject.transform.position);
 				if (distance <= minPathDis * 2.0f) {
 					// Reverses the shared node list in place, so the path stays reversed for every
@@ -147,7 +147,7 @@ public class MPlayer : MonoBehaviour
 				MGameController.instance.ShowWalls(choosePaths[i].nodes[1] - choosePaths[i].nodes[0]);
 				break;
 			} else {
-				ra -= 1.0f / choosePaths.Count;
+				randomWeight -= 1.0f / choosePaths.Count;
 			}
 		}
 	}

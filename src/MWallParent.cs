@@ -13,7 +13,7 @@ public class MWallParent : MonoBehaviour
 	{ 
 		// Remembers the child count first; children destroyed here only go away at the end of the
 		// frame.
-		for (int i = transform.childCount, index = 0; index < i; ++index)
+		for (int childCount = transform.childCount, index = 0; index < childCount; ++index)
 		{
 			GameObject go = transform.GetChild(index).gameObject;
 			

@@ -88,7 +88,7 @@ public class iTweenTest : MonoBehaviour
 			// rounding remainder. A path with both ends near is listed twice, doubling its odds.
 			if(i == pathList.Count -1 || randomWeight < 1f/pathList.Count)
 			{
-				bool flag = true;
+				bool notReversed = true;
 				//check the reverse flag
 				float distance = Vector3.Distance (pathList[i].nodes[pathList[i].nodes.Count-1], gameObject.transform.position);
 				if(distance <= minDistance*2)
@@ -96,7 +96,7 @@ public class iTweenTest : MonoBehaviour
 					// Reversing changes the stored node order, so later passes see this path's far
 					// end as nodes[0].
 					pathList[i].nodes.Reverse();
-					flag = false;
+					notReversed = false;
 				}
 				lastPath = pathList [i];
 				iTween.MoveTo(gameObject, iTween.Hash ("path", pathList [i].nodes.ToArray (), "speed", speed, "easeType", iTween.EaseType.linear
