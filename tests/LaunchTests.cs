@@ -4,7 +4,7 @@ using Xunit;
 public class LaunchTests
 {
 	[Fact]
-	public void Job01LoadingThenStartScreenAndQuitSaves()
+	public void LoadingThenStartScreenAndQuitSaves()
 	{
 		string save = Launch.NewSave();
 		Host.Reset(save);

@@ -3,12 +3,12 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 8: launch, settings, the stores, achievements, leaderboards and the play menus.
+/// Walkthroughs of the launch, settings, the stores, achievements, leaderboards and the play menus.
 /// </summary>
-public class MenuJobTests
+public class MenuWalkthroughTests
 {
 	[Fact]
-	public void Job01LaunchInTheMachinesLanguage()
+	public void LaunchInTheMachinesLanguage()
 	{
 		Environment.SetEnvironmentVariable("LC_ALL", "zh_CN.UTF-8");
 		try
@@ -28,7 +28,7 @@ public class MenuJobTests
 	}
 
 	[Fact]
-	public void Job02SettingsToggleAndSurviveRelaunch()
+	public void SettingsToggleAndSurviveRelaunch()
 	{
 		string save = Launch.Start();
 		Launch.Do("click ShowSetMenu", "click SetMusic", "click SetAudio");
@@ -49,7 +49,7 @@ public class MenuJobTests
 	}
 
 	[Fact]
-	public void Job03CharacterStoreBuysWithCoinsAndGems()
+	public void CharacterStoreBuysWithCoinsAndGems()
 	{
 		string save = Launch.Start();
 		MDataSave.instance.UnlockCurPlayer(1);
@@ -87,7 +87,7 @@ public class MenuJobTests
 	}
 
 	[Fact]
-	public void Job04ToolStoreBuysAndSelectsTheRunsHelper()
+	public void ToolStoreBuysAndSelectsTheRunsHelper()
 	{
 		Launch.Start();
 		MDataSave.instance.Coin = 2000;
@@ -110,7 +110,7 @@ public class MenuJobTests
 	}
 
 	[Fact]
-	public void Job05PacksAnswerUnpaidUnlessBillingPays()
+	public void PacksAnswerUnpaidUnlessBillingPays()
 	{
 		string save = Launch.Start();
 		BillingResult answer = null;
@@ -136,7 +136,7 @@ public class MenuJobTests
 	}
 
 	[Fact]
-	public void Job06AchievementAwardIsClaimedOnce()
+	public void AchievementAwardIsClaimedOnce()
 	{
 		Launch.Start();
 		MDataSave.instance.AddAchiCurProcess(0, 10);
@@ -158,7 +158,7 @@ public class MenuJobTests
 	}
 
 	[Fact]
-	public void Job07LeaderboardsShowTheSubmittedBest()
+	public void LeaderboardsShowTheSubmittedBest()
 	{
 		Launch.Start();
 		GooglePlayManager.instance.submitScore("leaderboard_high_score", 420);
@@ -177,7 +177,7 @@ public class MenuJobTests
 	}
 
 	[Fact]
-	public void Job08PlayMenusChooseAChaserOrShowTheError()
+	public void PlayMenusChooseAChaserOrShowTheError()
 	{
 		Launch.Start();
 		Launch.Do("click ShowLevel");

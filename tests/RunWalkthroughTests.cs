@@ -2,9 +2,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 9 to 13: the run, pause, death and revive, win, and the score screen.
+/// Walkthroughs of the run, pause, death and revive, win, and the score screen.
 /// </summary>
-public class RunJobTests
+public class RunWalkthroughTests
 {
 	static MGameController Game
 	{
@@ -12,7 +12,7 @@ public class RunJobTests
 	}
 
 	[Fact]
-	public void Job09RunPassesAndMissesWalls()
+	public void RunPassesAndMissesWalls()
 	{
 		Launch.Start();
 		Runner.Play();
@@ -51,7 +51,7 @@ public class RunJobTests
 	}
 
 	[Fact]
-	public void Job09FirstRunStopsForThePoseLesson()
+	public void FirstRunStopsForThePoseLesson()
 	{
 		Launch.Start();
 		Runner.Play(false);
@@ -67,7 +67,7 @@ public class RunJobTests
 	}
 
 	[Fact]
-	public void Job09ClothesGuideMultiplierTurnsAndCamera()
+	public void ClothesGuideMultiplierTurnsAndCamera()
 	{
 		Launch.Start();
 		MDataSave.instance.UnlockCurPlayer(1);
@@ -99,7 +99,7 @@ public class RunJobTests
 	}
 
 	[Fact]
-	public void Job10PauseContinueRestartAndBack()
+	public void PauseContinueRestartAndBack()
 	{
 		Launch.Start();
 		Runner.Play();
@@ -150,7 +150,7 @@ public class RunJobTests
 	/// without one the coin store opens, whose CloseMenu lets the ring run out.
 	/// </summary>
 	[Fact]
-	public void Job11DeathReviveAndGameEnd()
+	public void DeathReviveAndGameEnd()
 	{
 		Launch.Start();
 		Runner.Play();
@@ -192,7 +192,7 @@ public class RunJobTests
 	}
 
 	[Fact]
-	public void Job12CatchingTheChaserWinsAndUnlocks()
+	public void CatchingTheChaserWinsAndUnlocks()
 	{
 		string save = Launch.Start();
 		Game.fullLevels[0].GetComponent<MLevelFull>().level.initDistance = 4.3f;
@@ -212,7 +212,7 @@ public class RunJobTests
 	}
 
 	[Fact]
-	public void Job13ScoreScreenCountsSavesAndReplays()
+	public void ScoreScreenCountsSavesAndReplays()
 	{
 		string save = Launch.Start();
 		MDataSave.instance.SetScore(1);
